@@ -1,0 +1,16 @@
+using System;
+using UMKBNeedStuff;
+
+namespace FennoNor.Double.Models
+{
+    /// <summary>
+    /// Adds no members; behaviour and stored value come entirely from fieldsDouble.
+    /// </summary>
+    public class FieldDouble : fieldsDouble
+    {
+        public FieldDouble() : base()
+        {
+
+        }
+    }
+}
