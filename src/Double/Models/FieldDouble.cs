@@ -6,7 +6,7 @@ namespace FennoNor.Double.Models
     /// <summary>
     /// Adds no members; behaviour and stored value come entirely from fieldsDouble.
     /// </summary>
-    public class FieldDouble : fieldsDouble
+    public class FieldDouble : FieldsDouble
     {
         public FieldDouble() : base()
         {

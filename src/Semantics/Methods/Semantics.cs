@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UMKBRequests;
 using UMKBRequests.Models.API.Semantic;
+using Alert = FennoNor.Global.Models.Alert;
 
 
 namespace FennoNor.Semantics.Methods {

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using UMKB.KB;
-using UMKB.KB.Models;
 using FennoNor.Global.Models;
 
 namespace FennoNor.Names.Models.Requests

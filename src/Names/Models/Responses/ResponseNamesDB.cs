@@ -5,7 +5,7 @@ using FennoNor.Global.Models;
 
 namespace FennoNor.Names.Models.Responses
 {
-    public class ResponseNamesDB : UMKBNeedStuff.ResponseGetNamesMoreDB
+    public class ResponseNamesDB : UMKBRequests.Responses.UMKB.ResponseGetNamesMoreDB
     {
         /// <summary>
         /// Null until assigned.

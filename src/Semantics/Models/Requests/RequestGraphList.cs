@@ -1,0 +1,7 @@
+namespace FennoNor.Semantics.Models.Requests
+{
+    public class RequestGraphList
+    {
+        public ushort Lib { get; set; }
+    }
+}
