@@ -4,7 +4,7 @@ using UMKBNeedStuff;
 namespace FennoNor.Double.Models
 {
     /// <summary>
-    /// Adds no members; behaviour and stored value come entirely from fieldsDouble.
+    /// Adds no members; behaviour and stored value come entirely from FieldsDouble.
     /// </summary>
     public class FieldDouble : FieldsDouble
     {
