@@ -106,7 +106,7 @@ namespace StandIn
             {
                 alert = Alert.OK(),
                 result = NamedConcepts(data, r).ToDictionary(c => r.responseTypeID == ResponseTypeID.BigId ? IdParser.GetBigId(c.lib, c.id) : IdParser.GetNewBigId(c.lib, c.id),
-                                                              c => c.names.OrderByDescending(n => n.weight).First().text),
+                                                              c => BestName(c.names)),
             });
 
             Post<RequestModeling>("/api/umkb/modeling", r => Model(data, r));
@@ -154,6 +154,9 @@ namespace StandIn
         /// <summary> Every field of the condition holds one of its accepted values. </summary>
         static bool Matches(object row, Dictionary<string, HashSet<string>> where) =>
             where == null || where.All(w => w.Value.Contains(Convert.ToString(row.GetType().GetProperty(w.Key)?.GetValue(row), CultureInfo.InvariantCulture)));
+
+        /// <summary> The text of the heaviest name, null when there is none. </summary>
+        static string BestName(IEnumerable<FieldsNames> names) => names.OrderByDescending(n => n.weight).FirstOrDefault()?.text;
 
         static object Key(ushort lib, uint id, ResponseTypeID type) => type switch
         {
@@ -283,7 +286,7 @@ namespace StandIn
                             foreach (var smid in new[] { a, b })
                             {
                                 levels[smid] = Level(smid);
-                                names[smid] = data.names.Where(n => IdParser.GetNewBigId(n.lib, n.master_id) == smid).OrderByDescending(n => n.weight).FirstOrDefault()?.text;
+                                names[smid] = BestName(data.names.Where(n => IdParser.GetNewBigId(n.lib, n.master_id) == smid));
                             }
                         }
                     frontier = next;
