@@ -19,7 +19,7 @@ namespace FennoNor.Tests
         }
 
         [Fact]
-        public void CheckAuthGetUserID_NullRequestOrUnreachedService()
+        public void CheckAuthGetUserID_NullRequestUnreachedServiceOrEmptyAnswer()
         {
             // A null request makes no call, so even an unreached service gives BadRequest.
             var nullRequest = service.At(ServiceFixture.Unreached, () => Auth.Methods.Auth.CheckAuthGetUserID(null, Config.Server.Dev));
@@ -27,6 +27,10 @@ namespace FennoNor.Tests
 
             var unreached = service.At(ServiceFixture.Unreached, () => Auth.Methods.Auth.CheckAuthGetUserID(new RequestAuthKey { login = "doctor" }, Config.Server.Dev));
             Assert.Equal((0u, 500), (unreached.UserID, unreached.alert.code));
+
+            // A path the service doesn't know answers 404 with an empty body.
+            var empty = service.At(service.Url + "/nowhere?", () => Auth.Methods.Auth.CheckAuthGetUserID(new RequestAuthKey { login = "doctor" }, Config.Server.Dev));
+            Assert.Equal((0u, 500), (empty.UserID, empty.alert.code));
         }
     }
 }

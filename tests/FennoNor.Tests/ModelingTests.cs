@@ -49,7 +49,7 @@ namespace FennoNor.Tests
                 Elements =
                 {
                     new FieldsNames { id = 10, master_id = 5, lang = "ru", field = "name", text = "жар, горячка", weight = 9 },
-                    new FieldsNames { master_id = 5, field = "synonym", text = "пирексия" },
+                    new FieldsNames { master_id = 5, lang = "en", field = "synonym", text = "pyrexia", weight = 3 },
                     new FieldsNames { id = 11, master_id = 5, text = "" },
                     new FieldsNames { master_id = 5 },
                 },
@@ -62,7 +62,7 @@ namespace FennoNor.Tests
 
             var names = Names.Methods.Names.GetNamesDB(new RequestNames { libids = new List<Pair> { new Pair(902, 5) } }, Config.Server.Prod);
             var texts = names.result.Single().Value.Select(n => (n.text, n.lang, n.weight));
-            Assert.Equal(new[] { ("жар, горячка", "ru", (byte)9), ("пирексия", "ru", (byte)0) }, texts);
+            Assert.Equal(new[] { ("жар, горячка", "ru", (byte)9), ("pyrexia", "en", (byte)3) }, texts);
         }
     }
 }

@@ -74,14 +74,15 @@ namespace FennoNor.Tests
             {
                 SemanticsElement = new[]
                 {
-                    new SemanticsElement { SMIDs = new ulong[] { 120005 }, Libs = new ushort[] { 300 }, Route = 1, Deep = 3 },
-                    new SemanticsElement { SMIDs = new ulong[] { 130005 }, Route = 2, Deep = 1 },
+                    new SemanticsElement { SMIDs = new ulong[] { 120005 }, Libs = new ushort[] { 300 }, Route = 1, Deep = 1 },
+                    new SemanticsElement { SMIDs = new ulong[] { 130005 }, Route = 2, Deep = 2 },
                 },
             };
 
             // The libs are sent together and the last Deep goes for all.
             var response = Semantics.Methods.Semantics.Get(request, Config.Server.Prod);
-            Assert.Equal(new[] { (10300UL, (short)1), (30300UL, (short)2) }, response.Semantics.Select(s => (s.SMID, s.Route)));
+            Assert.Equal(new[] { (10300UL, 0UL, (short)1), (20300UL, 10300UL, (short)1), (30300UL, 0UL, (short)2) },
+                         response.Semantics.Select(s => (s.SMID, s.ParentSMID, s.Route)));
 
             var empty = Semantics.Methods.Semantics.Get(new RequestSemantics(), Config.Server.Prod);
             Assert.Equal(200, empty.Alert.code);

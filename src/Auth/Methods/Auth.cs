@@ -53,10 +53,15 @@ namespace FennoNor.Auth.Methods
 
             try
             {
-                // An empty answer can deserialize to null, which is returned as is.
+                // An empty answer deserializes to null and becomes InternalServerError, as a
+                // transport exception does.
                 var deserialize = JsonConvert.DeserializeObject<ResponseCheckAuthGetUserID>(answer.Answer);
 
-                return deserialize;
+                return deserialize ?? new ResponseCheckAuthGetUserID
+                {
+                    UserID = 0,
+                    alert = Alert.InternalServerError("Внутренняя ошибка сервера")
+                };
             }
             catch (Exception e)
             {

@@ -83,10 +83,10 @@ namespace FennoNor.Date.Methods
                     };
                 }
 
-                // Only the first alert is kept; a null list becomes BadRequest.
+                // Only the first alert is kept; a null or empty list becomes BadRequest.
                 reponse = new ResponseDate
                 {
-                    Alert = deser.alerts != null ? deser.alerts[0] : Alert.BadRequest(),
+                    Alert = deser.alerts != null && deser.alerts.Count > 0 ? deser.alerts[0] : Alert.BadRequest(),
                     Result = new Dictionary<ulong, List<FieldsDate>>()
                 };
 

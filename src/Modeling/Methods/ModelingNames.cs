@@ -54,9 +54,9 @@ namespace FennoNor.Modeling.Methods
                         Lib = 902,
                         MasterId = x.master_id.ToString(),
                         Field = x.field,
-                        Lang = "ru",
+                        Lang = x.lang ?? "ru",
                         Text = x.text,
-                        Weight = "0",
+                        Weight = x.weight.ToString(),
                     });
                 }
             }

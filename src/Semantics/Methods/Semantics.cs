@@ -246,12 +246,10 @@ namespace FennoNor.Semantics.Methods {
                     return new ResponseSemantics() {
                         Alert = Alert.AlertFromBase(resultSemanticGraph.alerts)
                     };
-                // ParentSMID is not mapped on this path and stays at its default, unlike in
-                // GetGraph.
                 return new ResponseSemantics() {
                     Alert = Alert.AlertFromBase(resultSemanticGraph.alerts),
                     Semantics = resultSemanticGraph.graph.Select(plex => new SemanticsConcept(){ 
-                                                                   SMID = plex.id, Level = plex.level, SMID_A = plex.ida, SMID_B = plex.idb,
+                                                                   SMID = plex.id, ParentSMID = plex.parent_id, Level = plex.level, SMID_A = plex.ida, SMID_B = plex.idb,
                                                                    Level_A = plex.levela, Level_B = plex.levelb,
                                                                    Value_A =plex.value_a, Value_B=plex.value_b, Value_C=plex.value_c, Value_D=plex.value_d,
                                                                    Route =plex.route, Deep=plex.deep, Type=plex.type}).ToList(),
