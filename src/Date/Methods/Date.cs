@@ -69,7 +69,7 @@ namespace FennoNor.Date.Methods
                 };
             }
 
-            ResponseDate reponse = null;
+            ResponseDate response = null;
 
             try
             {
@@ -84,7 +84,7 @@ namespace FennoNor.Date.Methods
                 }
 
                 // Only the first alert is kept; a null or empty list becomes BadRequest.
-                reponse = new ResponseDate
+                response = new ResponseDate
                 {
                     Alert = deser.alerts != null && deser.alerts.Count > 0 ? deser.alerts[0] : Alert.BadRequest(),
                     Result = new Dictionary<ulong, List<FieldsDate>>()
@@ -97,9 +97,9 @@ namespace FennoNor.Date.Methods
                     foreach (var fields in deser.result)
                     {
                         foreach (var field in fields)
-                            if (reponse.Result.TryGetValue(SMConcept.LibIDToSMID(field.lib, field.master_id), out List<FieldsDate> list))
+                            if (response.Result.TryGetValue(SMConcept.LibIDToSMID(field.lib, field.master_id), out List<FieldsDate> list))
                                 list.Add(field);
-                            else reponse.Result.Add(SMConcept.LibIDToSMID(field.lib, field.master_id), new List<FieldsDate>() { field });
+                            else response.Result.Add(SMConcept.LibIDToSMID(field.lib, field.master_id), new List<FieldsDate>() { field });
                     }
                 }
 
@@ -108,13 +108,13 @@ namespace FennoNor.Date.Methods
             {
                 // Any deserialization or grouping error returns BadRequest with the message and no
                 // Result.
-                reponse = new ResponseDate
+                response = new ResponseDate
                 {
                     Alert = Alert.BadRequest(e.Message)
                 };
             }
 
-            return reponse;
+            return response;
         }
     }
 }

@@ -61,7 +61,7 @@ namespace FennoNor.Modeling.Methods
                 }
             }
             // All operations go out in one cached request for the names model.
-            RequestModeling request1 = new RequestModeling()
+            RequestModeling requestModeling = new RequestModeling()
             {
                 key = request.Permit.key,
                 action = "",
@@ -70,7 +70,7 @@ namespace FennoNor.Modeling.Methods
                 cache = true,
                 modeling = lst,
             };
-            return Modeling.Send(request1, server);
+            return Modeling.Send(requestModeling, server);
         }
     }
 }
