@@ -13,7 +13,7 @@ namespace FennoNor.MeaningObjects.Methods
         /// <summary>
         /// An unlisted server value yields an empty address.
         /// </summary>
-        private static string UriGraphsNewBigId(Config.Server Server)
+        private static string UriMeaningObjects(Config.Server Server)
         {
             switch (Server)
             {
@@ -32,7 +32,7 @@ namespace FennoNor.MeaningObjects.Methods
             try
             {
                 // The timeout value is large because parsing many texts can take long.
-                var result = UMKBRequests.WebUtils.Post(UriGraphsNewBigId(server), JsonConvert.SerializeObject(request), "application/json", 1200000);
+                var result = UMKBRequests.WebUtils.Post(UriMeaningObjects(server), JsonConvert.SerializeObject(request), "application/json", 1200000);
                 // A transport error is returned directly, so it is not turned into a second
                 // exception.
                 if (result.Exception != null)
