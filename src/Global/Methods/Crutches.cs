@@ -31,14 +31,14 @@ namespace FennoNor.Global.Methods
         /// </summary>
         public static LibID SMIDToLibID(ulong smid) => new LibID
         {
-            id = (uint)(smid / 10_000),
-            lib = (ushort)(smid % 10_000),
+            id = (uint)(smid / DifULongID),
+            lib = (ushort)(smid % DifULongID),
         };
-        public static ulong LibIDToSMID(LibID libID) => (ulong)libID.id * 10_000 + libID.lib;
+        public static ulong LibIDToSMID(LibID libID) => (ulong)libID.id * DifULongID + libID.lib;
         /// <summary>
         /// Multiplies in ulong, so a large id does not overflow uint.
         /// </summary>
-        public static ulong LibIDToSMID(ushort lib, uint id) => id * 10_000UL + lib;
+        public static ulong LibIDToSMID(ushort lib, uint id) => (ulong)id * DifULongID + lib;
 
         public static ulong SMIDToBigID(ulong smid)
         {
@@ -55,9 +55,9 @@ namespace FennoNor.Global.Methods
 
         public static (ushort, uint) ParseSMID(ulong value)
         {
-            var id = (uint)(value / 10_000);
-            // id * 10_000 is computed in uint, so it can wrap for an id above about 429496.
-            var lib = (ushort)(value - (id * 10_000));
+            var id = (uint)(value / DifULongID);
+            // id * DifULongID is computed in uint, so it can wrap for an id above about 429496.
+            var lib = (ushort)(value - (id * DifULongID));
 
             return (lib, id);
         }

@@ -22,8 +22,8 @@ namespace FennoNor.Global.Methods
         {
             return new LibID()
             {
-                id = (uint)(smid / (ulong)DifULongID),
-                lib = (ushort)(smid % (ulong)DifULongID),
+                id = (uint)(smid / DifULongID),
+                lib = (ushort)(smid % DifULongID),
             };
         }
         public static ulong LibIDToSMID(LibID libID)
@@ -48,7 +48,7 @@ namespace FennoNor.Global.Methods
         public static (ushort lib, uint id) ParseSMID(ulong value)
         {
             uint id = (uint)(value / DifULongID);
-            ushort lib = (ushort)(value - (uint)(id * DifULongID));
+            ushort lib = (ushort)(value - id * DifULongID);
             return (lib, id);
         }
     }
