@@ -87,7 +87,7 @@ namespace FennoNor.Semantics.Methods {
                         // into an alert.
                         SemanticsConcept cpt = new SemanticsConcept() { SMID = LibId.GetULongId(request.Lib, Convert.ToUInt32(plex.ID)) };
                         // An empty ParentID maps to 0, so 0 stands for "no parent".
-                        cpt.ParentSMID = string.IsNullOrEmpty(plex.ParentID) ? 0 : LibId.GetULongId(Convert.ToUInt16(request.Lib), Convert.ToUInt32(plex.ParentID));
+                        cpt.ParentSMID = string.IsNullOrEmpty(plex.ParentID) ? 0 : LibId.GetULongId(request.Lib, Convert.ToUInt32(plex.ParentID));
                         cpt.Level = Convert.ToUInt16(plex.Level);
                         // A linked SMID needs both its library and its id. If either is empty the
                         // result is 0UL.
@@ -95,10 +95,10 @@ namespace FennoNor.Semantics.Methods {
                         cpt.SMID_B = string.IsNullOrEmpty(plex.Lib_B) || string.IsNullOrEmpty(plex.ID_B) ? 0UL : LibId.GetULongId(Convert.ToUInt16(plex.Lib_B), Convert.ToUInt32(plex.ID_B));
                         // double.Parse uses the current culture, so a decimal separator the
                         // culture does not expect throws, and the whole call ends in an alert.
-                        cpt.Value_A = string.IsNullOrEmpty(plex.Value_A) ? null : (double?)double.Parse(plex.Value_A);
-                        cpt.Value_B = string.IsNullOrEmpty(plex.Value_B) ? null : (double?)double.Parse(plex.Value_B);
-                        cpt.Value_C = string.IsNullOrEmpty(plex.Value_C) ? null : (double?)double.Parse(plex.Value_C);
-                        cpt.Value_D = string.IsNullOrEmpty(plex.Value_D) ? null : (double?)double.Parse(plex.Value_D);
+                        cpt.Value_A = string.IsNullOrEmpty(plex.Value_A) ? null : double.Parse(plex.Value_A);
+                        cpt.Value_B = string.IsNullOrEmpty(plex.Value_B) ? null : double.Parse(plex.Value_B);
+                        cpt.Value_C = string.IsNullOrEmpty(plex.Value_C) ? null : double.Parse(plex.Value_C);
+                        cpt.Value_D = string.IsNullOrEmpty(plex.Value_D) ? null : double.Parse(plex.Value_D);
                         // Route, Deep and Type are not read from the row. They are always 0 on
                         // this path.
                         cpt.Route = 0;
@@ -137,14 +137,14 @@ namespace FennoNor.Semantics.Methods {
                     Alert = resultSemanticGraph.Alert,
                     Semantics = resultSemanticGraph.Result.Select(plex => {
                         SemanticsConcept cpt = new SemanticsConcept() { SMID = LibId.GetULongId(request.Lib, Convert.ToUInt32(plex.ID)) };
-                        cpt.ParentSMID = string.IsNullOrEmpty(plex.ParentID) ? 0 : LibId.GetULongId(Convert.ToUInt16(request.Lib), Convert.ToUInt32(plex.ParentID));
+                        cpt.ParentSMID = string.IsNullOrEmpty(plex.ParentID) ? 0 : LibId.GetULongId(request.Lib, Convert.ToUInt32(plex.ParentID));
                         cpt.Level = Convert.ToUInt16(plex.Level);
                         cpt.SMID_A = string.IsNullOrEmpty(plex.Lib_A) || string.IsNullOrEmpty(plex.ID_A) ? 0UL : LibId.GetULongId(Convert.ToUInt16(plex.Lib_A), Convert.ToUInt32(plex.ID_A));
                         cpt.SMID_B = string.IsNullOrEmpty(plex.Lib_B) || string.IsNullOrEmpty(plex.ID_B) ? 0UL : LibId.GetULongId(Convert.ToUInt16(plex.Lib_B), Convert.ToUInt32(plex.ID_B));
-                        cpt.Value_A = string.IsNullOrEmpty(plex.Value_A) ? null : (double?)double.Parse(plex.Value_A);
-                        cpt.Value_B = string.IsNullOrEmpty(plex.Value_B) ? null : (double?)double.Parse(plex.Value_B);
-                        cpt.Value_C = string.IsNullOrEmpty(plex.Value_C) ? null : (double?)double.Parse(plex.Value_C);
-                        cpt.Value_D = string.IsNullOrEmpty(plex.Value_D) ? null : (double?)double.Parse(plex.Value_D);
+                        cpt.Value_A = string.IsNullOrEmpty(plex.Value_A) ? null : double.Parse(plex.Value_A);
+                        cpt.Value_B = string.IsNullOrEmpty(plex.Value_B) ? null : double.Parse(plex.Value_B);
+                        cpt.Value_C = string.IsNullOrEmpty(plex.Value_C) ? null : double.Parse(plex.Value_C);
+                        cpt.Value_D = string.IsNullOrEmpty(plex.Value_D) ? null : double.Parse(plex.Value_D);
                         cpt.Route = 0;
                         cpt.Deep = 0;
                         cpt.Type = 0;
