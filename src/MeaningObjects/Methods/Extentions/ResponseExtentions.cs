@@ -19,10 +19,10 @@ namespace FennoNor.MeaningObjects.Methods.Extentions
                 Dictionary<ushort, ParsingScenarioExtension> positionEX = new Dictionary<ushort, ParsingScenarioExtension>();
                 responseEX.Add(positionEX);
 
-                foreach (var parsingScemes in position.Keys)
+                foreach (var scenarioKey in position.Keys)
                 {
                     // Keys come from a dictionary, so Add cannot meet a duplicate.
-                    positionEX.Add(parsingScemes, new ParsingScenarioExtension(position[parsingScemes]));
+                    positionEX.Add(scenarioKey, new ParsingScenarioExtension(position[scenarioKey]));
                 }
             }
             return responseEX;
